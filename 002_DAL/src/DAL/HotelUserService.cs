@@ -1,0 +1,196 @@
+using System.Collections.Generic;
+using MyHotel.Models;
+using System.Data;
+using System.Data.SqlClient;
+
+
+namespace MyHotel.DAL
+{
+   public static class HotelUserService
+    {
+        /// <summary>
+        /// 增加酒店用户
+        /// </summary>
+        public static bool AddHotelUser(HotelUser hotelUser)
+        {
+            string sql = "insert into HotelUser(UserName,Password) values(@UserName,@Password)";
+            sql += ";select @@identity";
+            SqlParameter[] para =             
+            {                
+                new SqlParameter("@UserName",hotelUser.UserName),      
+                new SqlParameter("@Password",hotelUser.Password)
+            };
+            int result = DBHelper.ExecuteNonQuery(sql, CommandType.Text, para);                      
+            if (result>0)
+                            return true;
+            return false;
+        }
+        /// <summary>
+        /// 删除酒店用户
+        /// </summary>
+        public static bool DeleteUserByUserID(int id)
+        {
+            string sql = "DELETE FROM HotelUser WHERE UserID=@UserID";
+            SqlParameter[] para =             
+            {                
+                new SqlParameter("@UserID",id)                
+            };
+            int result = DBHelper.ExecuteNonQuery(sql, CommandType.Text, para);
+            if (result > 0)
+                return true;
+            return false;
+        }
+        public static bool DeleteUserByUserName(string userName)
+        {
+            string sql = "DELETE FROM HotelUser WHERE UserName=@UserName";
+            SqlParameter[] para =             
+            {                
+                new SqlParameter("@UserName",userName)                
+            };
+            int result = DBHelper.ExecuteNonQuery(sql, CommandType.Text, para);
+            if (result > 0)
+                return true;
+            return false;
+        }
+        /// <summary>
+        /// 修改酒店用户
+        /// </summary>
+        public static bool ModifyHotelUser(HotelUser hotelUser)
+        {
+            string sql = "UPDATE HotelUser SET UserName=@UserName,Password=@Password WHERE UserID=@userID";
+            SqlParameter[] para =             
+            {
+                new SqlParameter("@userID",hotelUser.UserID),
+                new SqlParameter("@UserName",hotelUser.UserName),      
+                new SqlParameter("@Password",hotelUser.Password)
+            };
+            int result = DBHelper.ExecuteNonQuery(sql, CommandType.Text, para);
+            if (result > 0)
+                return true;
+            return false;
+        }
+        /// <summary>
+        /// 更改密码
+        /// </summary>
+        public static bool ModifyUsersPassword(int id, string NewPassword)
+        {
+            string sql = "UPDATE HotelUser SET Password=@NewPassword WHERE UserID=@UserID";
+            SqlParameter[] para =             
+            {
+                new SqlParameter("@NewPassword",NewPassword),      
+                new SqlParameter("@UserID",id)
+                
+            };
+            int result = DBHelper.ExecuteNonQuery(sql, CommandType.Text, para);
+            if (result > 0)
+                return true;
+            return false;
+        }
+        /// <summary>
+        /// 更改用户名
+        /// </summary>
+        public static bool ModifyUserName(int id, string NewUserName)
+        {
+            string sql = "UPDATE HotelUser SET UserName=@NewUserName WHERE UserID=@UserID";
+            SqlParameter[] para =             
+            {
+                new SqlParameter("@NewUserName",NewUserName),      
+                 new SqlParameter("@UserID",id)
+                
+            };
+            int result = DBHelper.ExecuteNonQuery(sql, CommandType.Text, para);
+            if (result > 0)
+                return true;
+            return false;
+        }
+        /// <summary>
+        /// 判断登录名是否已存在
+        /// </summary>
+        public static bool IsExistByUserName(HotelUser hotelUser)
+        {
+            string sql = "SELECT COUNT(*) FROM HotelUser WHERE UserName=@UserName ";
+            SqlParameter[] para =             
+            {                
+                new SqlParameter("@UserName",hotelUser.UserName)
+               
+            };
+            int result = (int)DBHelper.ExecuteScalar(sql, CommandType.Text, para);
+            if (result > 0)
+                return true;
+            return false;
+        }
+
+        /// <summary>
+        /// 登录确认
+        /// </summary>
+        public static bool CheckHotelUser(ref HotelUser hotelUserr)
+        {
+            string sql = "SELECT * FROM HotelUser WHERE UserName=@UserName AND Password=@Password";
+            SqlParameter[] para =             
+            {                
+                new SqlParameter("@UserName",hotelUserr.UserName),      
+                new SqlParameter("@Password",hotelUserr.Password)
+            };
+            DataTable dt = DBHelper.ExecuteGetDataTable(sql, CommandType.Text, para);
+            if (dt.Rows.Count > 0)
+            {
+                HotelUser hotelUser = new HotelUser();
+                hotelUser.UserID = int.Parse(dt.Rows[0]["UserID"].ToString());
+                hotelUser.UserName = dt.Rows[0]["UserName"].ToString();
+                hotelUserr = hotelUser;
+                return true;
+            }
+            else
+            {
+                hotelUserr = null;
+                return false;
+            }
+        }
+        /// <summary>
+        /// 得到所有用户
+        /// </summary>
+        public static IList<HotelUser> GetAllHotelUser()
+        {
+            string sql = "SELECT * FROM HotelUser";
+            List<HotelUser> list = new List<HotelUser>();
+            using (DataTable dt = DBHelper.ExecuteGetDataTable(sql, CommandType.Text, null))
+            {
+                foreach (DataRow dr in dt.Rows)
+                {
+                    HotelUser hotelUser = new HotelUser();
+                    hotelUser.UserID = (int)dr["UserID"];
+                    hotelUser.UserName = (string)dr["UserName"];
+                    hotelUser.Password = (string)dr["Password"];
+                    list.Add(hotelUser);
+                }
+            }
+            return list;
+        }
+        public static HotelUser GetUserById(int userID)
+        {
+            string sql = "SELECT * FROM HotelUser WHERE UserID=@UserID";
+            SqlParameter[] para =             
+            {                
+                new SqlParameter("@UserID",userID)                
+            };
+            using (SqlDataReader reader = DBHelper.GetReader(sql, CommandType.Text, para))
+            {
+                if (reader.Read())
+                {
+                    HotelUser hotelUser = new HotelUser();
+                    hotelUser.UserID = (int)reader["UserID"];
+                    hotelUser.UserName = (string)reader["UserName"];
+                    hotelUser.Password = (string)reader["Password"];
+                    return hotelUser;
+                }
+                else
+                {
+                    reader.Close();
+                }
+            }
+
+            return null;
+        }
+        
+    }
+}
