@@ -48,19 +48,19 @@ namespace MyHotel.DAL
         /// <summary>
         ///  修改表中一条数据
         /// </summary>
-        public static bool ModifyRoom(Room room)
+        public static bool ModifyGuest(Guest guest)
         {
-            string sql = "UPDATE Room SET Name=@Name,CategoryID=@CategoryID,Sex=@Sex,Mobile=@Mobile,RoomID=@RoomID,ArriveTime=@ArriveTime,LeaveTime=@LeaveTime WHERE GuestID=@GuestID";
+            string sql = "UPDATE Guest SET Name=@Name,CategoryID=@CategoryID,Sex=@Sex,Mobile=@Mobile,RoomID=@RoomID,ArriveTime=@ArriveTime,LeaveTime=@LeaveTime WHERE GuestID=@GuestID";
             SqlParameter[] para =             
             {                
-                new SqlParameter("@GuestID",room.RoomID),      
-                new SqlParameter("@Name",room.Number),
-                new SqlParameter("@CategoryID",room.TypeID.TypeID),
-                new SqlParameter("@Sex",room.BedNumber),
-                new SqlParameter("@Mobile",room.Description),
-                new SqlParameter("@RoomID",room.State),
-                new SqlParameter("@ArriveTime",room.State),
-                new SqlParameter("@LeaveTime",room.GuestNumber)
+                new SqlParameter("@GuestID",guest.GuestID),      
+                new SqlParameter("@Name",guest.Name),
+                new SqlParameter("@CategoryID",guest.CategoryID.CategoryID),
+                new SqlParameter("@Sex",guest.Sex),
+                new SqlParameter("@Mobile",guest.Mobile),
+                new SqlParameter("@RoomID",guest.RoomID.RoomID),
+                new SqlParameter("@ArriveTime",guest.ArriveTime),
+                new SqlParameter("@LeaveTime",guest.LeaveTime)
             };
             int result = DBHelper.ExecuteNonQuery(sql, CommandType.Text, para);
             if (result > 0)

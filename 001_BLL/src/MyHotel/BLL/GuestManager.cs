@@ -26,11 +26,11 @@ namespace MyHotel.BLL
         /// <summary>
         /// 更新客户信息
         /// </summary>
-        /// <param name="room"></param>
+        /// <param name="guest"></param>
         /// <returns></returns>
-        public static bool ModifyRoom(Room room)
+        public static bool ModifyGuest(Guest guest)
         {
-            return GuestService.ModifyRoom(room);
+            return GuestService.ModifyGuest(guest);
         }
         /// <summary>
         /// 按客户ID获取客户
