@@ -1,4 +1,6 @@
 using System;
+using System.Configuration;
+using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
@@ -17,10 +19,14 @@ namespace MyHotel.Tests
     /// </summary>
     internal static class Database
     {
+        /// <summary>
+        /// 在App.config中SqlConnection所指的地址和端口启动替身
+        /// </summary>
         [ModuleInitializer]
         internal static void Start()
         {
-            SqlServer.Start(Path.Combine(AppContext.BaseDirectory, "MyHotel.sql"), "127.0.0.1", 14330);
+            string[] server = new SqlConnectionStringBuilder(ConfigurationManager.ConnectionStrings["SqlConnection"].ConnectionString).DataSource.Split(',');
+            SqlServer.Start(Path.Combine(AppContext.BaseDirectory, "MyHotel.sql"), server[0], int.Parse(server[1]));
         }
 
         /// <summary>

@@ -42,7 +42,8 @@ namespace MyHotel.Stubs
             foreach (string batch in Regex.Split(File.ReadAllText(script), @"^\s*GO\s*$", RegexOptions.Multiline | RegexOptions.IgnoreCase))
             {
                 if (batch.Trim().Length > 0)
-                    new SqliteCommand(Rewrite(batch), db).ExecuteNonQuery();
+                    using (SqliteCommand cmd = new SqliteCommand(Rewrite(batch), db))
+                        cmd.ExecuteNonQuery();
             }
             TcpListener listener = new TcpListener(IPAddress.Parse(address), port);
             listener.Start();
@@ -234,49 +235,51 @@ namespace MyHotel.Stubs
         /// </summary>
         private static void Execute(BinaryWriter w, string sql, List<SqliteParameter> parameters)
         {
-            SqliteCommand cmd = new SqliteCommand(Rewrite(sql), db);
-            cmd.Parameters.AddRange(parameters);
-            using (SqliteDataReader reader = cmd.ExecuteReader())
+            using (SqliteCommand cmd = new SqliteCommand(Rewrite(sql), db))
             {
-                do
+                cmd.Parameters.AddRange(parameters);
+                using (SqliteDataReader reader = cmd.ExecuteReader())
                 {
-                    if (reader.FieldCount == 0)
-                        continue;
-                    char[] kinds = new char[reader.FieldCount];
-                    w.Write((byte)0x81);
-                    w.Write((ushort)kinds.Length);
-                    for (int i = 0; i < kinds.Length; i++)
+                    do
                     {
-                        string declared = reader.GetDataTypeName(i).ToLowerInvariant();
-                        kinds[i] = declared.Contains("int") ? 'i' : declared.Contains("money") ? 'm' : declared.Contains("date") ? 'd' : 's';
-                        w.Write(0);
-                        w.Write((ushort)1); //可为空
-                        if (kinds[i] == 'i')
-                            w.Write(new byte[] { 0x26, 4 });
-                        else if (kinds[i] == 'm')
-                            w.Write(new byte[] { 0x6E, 8 });
-                        else if (kinds[i] == 'd')
-                            w.Write(new byte[] { 0x6F, 8 });
-                        else
-                        {
-                            w.Write(new byte[] { 0xE7, 0x40, 0x1F });
-                            w.Write(Collation);
-                        }
-                        BVarChar(w, reader.GetName(i));
-                    }
-                    long rows = 0;
-                    for (; reader.Read(); rows++)
-                    {
-                        w.Write((byte)0xD1);
+                        if (reader.FieldCount == 0)
+                            continue;
+                        char[] kinds = new char[reader.FieldCount];
+                        w.Write((byte)0x81);
+                        w.Write((ushort)kinds.Length);
                         for (int i = 0; i < kinds.Length; i++)
-                            Column(w, reader, i, kinds[i]);
-                    }
-                    Done(w, 0x11, 0xC1, rows);
-                } while (reader.NextResult());
-                if (reader.RecordsAffected >= 0)
-                    Done(w, 0x10, 0xC3, reader.RecordsAffected); //不是SELECT的命令，ExecuteNonQuery返回这个行数
-                else
-                    Done(w, 0, 0, 0);
+                        {
+                            string declared = reader.GetDataTypeName(i).ToLowerInvariant();
+                            kinds[i] = declared.Contains("int") ? 'i' : declared.Contains("money") ? 'm' : declared.Contains("date") ? 'd' : 's';
+                            w.Write(0);
+                            w.Write((ushort)1); //可为空
+                            if (kinds[i] == 'i')
+                                w.Write(new byte[] { 0x26, 4 });
+                            else if (kinds[i] == 'm')
+                                w.Write(new byte[] { 0x6E, 8 });
+                            else if (kinds[i] == 'd')
+                                w.Write(new byte[] { 0x6F, 8 });
+                            else
+                            {
+                                w.Write(new byte[] { 0xE7, 0x40, 0x1F });
+                                w.Write(Collation);
+                            }
+                            BVarChar(w, reader.GetName(i));
+                        }
+                        long rows = 0;
+                        for (; reader.Read(); rows++)
+                        {
+                            w.Write((byte)0xD1);
+                            for (int i = 0; i < kinds.Length; i++)
+                                Column(w, reader, i, kinds[i]);
+                        }
+                        Done(w, 0x11, 0xC1, rows);
+                    } while (reader.NextResult());
+                    if (reader.RecordsAffected >= 0)
+                        Done(w, 0x10, 0xC3, reader.RecordsAffected); //不是SELECT的命令，ExecuteNonQuery返回这个行数
+                    else
+                        Done(w, 0, 0, 0);
+                }
             }
         }
 
