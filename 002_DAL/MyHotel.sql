@@ -42,7 +42,7 @@ CREATE TABLE HotelUser
 (
     UserID int IDENTITY(1,1) PRIMARY KEY,
     UserName nvarchar(50) NOT NULL,
-    Password nvarchar(50) NOT NULL
+    Password nvarchar(64) NOT NULL
 )
 GO
 CREATE VIEW vw_Room_RoomType

@@ -76,13 +76,17 @@ namespace MyHotel.Tests
             user.UserName = Database.Unique("改名");
             user.Password = "abc";
             Assert.True(HotelUserManager.ModifyHotelUser(user));
-            Assert.Equal("abc", HotelUserManager.GetUserById(user.UserID).Password);
+            HotelUser login = new HotelUser { UserName = user.UserName, Password = "abc" };
+            Assert.True(HotelUserManager.CheckHotelUser(ref login));
+            Assert.NotEqual("abc", HotelUserManager.GetUserById(user.UserID).Password);
             Assert.True(HotelUserManager.ModifyUsersPassword(user.UserID, "xyz"));
             string name = Database.Unique("新名");
             Assert.True(HotelUserManager.ModifyUserName(user.UserID, name));
             HotelUser read = HotelUserManager.GetUserById(user.UserID);
             Assert.Equal(name, read.UserName);
-            Assert.Equal("xyz", read.Password);
+            Assert.NotEqual("xyz", read.Password);
+            login = new HotelUser { UserName = name, Password = "xyz" };
+            Assert.True(HotelUserManager.CheckHotelUser(ref login));
             Assert.True(HotelUserManager.DeleteUserByUserID(user.UserID));
             Assert.Null(HotelUserManager.GetUserById(user.UserID));
             user = Database.AddHotelUser();
@@ -94,10 +98,10 @@ namespace MyHotel.Tests
         public void LookUpHotelUsers()
         {
             HotelUser user = Database.AddHotelUser();
-            Assert.Contains(HotelUserManager.GetAllHotelUser(), u => u.UserID == user.UserID && u.UserName == user.UserName && u.Password == user.Password);
+            Assert.Contains(HotelUserManager.GetAllHotelUser(), u => u.UserID == user.UserID && u.UserName == user.UserName && u.Password != user.Password);
             HotelUser read = HotelUserManager.GetUserById(user.UserID);
             Assert.Equal(user.UserName, read.UserName);
-            Assert.Equal(user.Password, read.Password);
+            Assert.NotEqual(user.Password, read.Password);
         }
 
         [Fact]

@@ -2,6 +2,8 @@ using System.Collections.Generic;
 using MyHotel.Models;
 using System.Data;
 using System.Data.SqlClient;
+using System;
+using System.Security.Cryptography;
 
 
 namespace MyHotel.DAL
@@ -18,7 +20,7 @@ namespace MyHotel.DAL
             SqlParameter[] para =             
             {                
                 new SqlParameter("@UserName",hotelUser.UserName),      
-                new SqlParameter("@Password",hotelUser.Password)
+                new SqlParameter("@Password",HashPassword(hotelUser.Password))
             };
             int result = DBHelper.ExecuteNonQuery(sql, CommandType.Text, para);                      
             if (result>0)
@@ -62,7 +64,7 @@ namespace MyHotel.DAL
             {
                 new SqlParameter("@userID",hotelUser.UserID),
                 new SqlParameter("@UserName",hotelUser.UserName),      
-                new SqlParameter("@Password",hotelUser.Password)
+                new SqlParameter("@Password",HashPassword(hotelUser.Password))
             };
             int result = DBHelper.ExecuteNonQuery(sql, CommandType.Text, para);
             if (result > 0)
@@ -77,7 +79,7 @@ namespace MyHotel.DAL
             string sql = "UPDATE HotelUser SET Password=@NewPassword WHERE UserID=@UserID";
             SqlParameter[] para =             
             {
-                new SqlParameter("@NewPassword",NewPassword),      
+                new SqlParameter("@NewPassword",HashPassword(NewPassword)),      
                 new SqlParameter("@UserID",id)
                 
             };
@@ -125,18 +127,21 @@ namespace MyHotel.DAL
         /// </summary>
         public static bool CheckHotelUser(ref HotelUser hotelUserr)
         {
-            string sql = "SELECT * FROM HotelUser WHERE UserName=@UserName AND Password=@Password";
+            string sql = "SELECT * FROM HotelUser WHERE UserName=@UserName";
             SqlParameter[] para =             
             {                
-                new SqlParameter("@UserName",hotelUserr.UserName),      
-                new SqlParameter("@Password",hotelUserr.Password)
+                new SqlParameter("@UserName",hotelUserr.UserName)
             };
             DataTable dt = DBHelper.ExecuteGetDataTable(sql, CommandType.Text, para);
-            if (dt.Rows.Count > 0)
+            DataRow row = null;
+            foreach (DataRow dr in dt.Rows)
+                if (row == null && VerifyPassword(hotelUserr.Password, dr["Password"].ToString()))
+                    row = dr;
+            if (row != null)
             {
                 HotelUser hotelUser = new HotelUser();
-                hotelUser.UserID = int.Parse(dt.Rows[0]["UserID"].ToString());
-                hotelUser.UserName = dt.Rows[0]["UserName"].ToString();
+                hotelUser.UserID = int.Parse(row["UserID"].ToString());
+                hotelUser.UserName = row["UserName"].ToString();
                 hotelUserr = hotelUser;
                 return true;
             }
@@ -190,6 +195,27 @@ namespace MyHotel.DAL
             }
 
             return null;
+        }
+        /// <summary>
+        /// 用随机盐和 PBKDF2 计算密码的散列，存为 Base64(盐+散列)
+        /// </summary>
+        private static string HashPassword(string password)
+        {
+            byte[] salt = RandomNumberGenerator.GetBytes(16);
+            byte[] hash = Rfc2898DeriveBytes.Pbkdf2(password, salt, 100000, HashAlgorithmName.SHA256, 32);
+            byte[] stored = new byte[48];
+            salt.CopyTo(stored, 0);
+            hash.CopyTo(stored, 16);
+            return Convert.ToBase64String(stored);
+        }
+        /// <summary>
+        /// 判断密码与存下的散列是否相符
+        /// </summary>
+        private static bool VerifyPassword(string password, string storedPassword)
+        {
+            byte[] stored = Convert.FromBase64String(storedPassword);
+            byte[] hash = Rfc2898DeriveBytes.Pbkdf2(password, stored[..16], 100000, HashAlgorithmName.SHA256, 32);
+            return CryptographicOperations.FixedTimeEquals(hash, stored[16..]);
         }
         
     }

@@ -14,7 +14,7 @@ namespace MyHotel.Models
         /// </summary>
         public string UserName { get; set; }
         /// <summary>
-        /// 密码
+        /// 密码（从数据库读出的是它的加盐散列）
         /// </summary>
         public string Password { get; set; }
     }
