@@ -202,7 +202,7 @@ namespace MyHotel.DAL
         private static string HashPassword(string password)
         {
             byte[] salt = RandomNumberGenerator.GetBytes(16);
-            byte[] hash = Rfc2898DeriveBytes.Pbkdf2(password, salt, 100000, HashAlgorithmName.SHA256, 32);
+            byte[] hash = DeriveHash(password, salt);
             byte[] stored = new byte[48];
             salt.CopyTo(stored, 0);
             hash.CopyTo(stored, 16);
@@ -214,8 +214,15 @@ namespace MyHotel.DAL
         private static bool VerifyPassword(string password, string storedPassword)
         {
             byte[] stored = Convert.FromBase64String(storedPassword);
-            byte[] hash = Rfc2898DeriveBytes.Pbkdf2(password, stored[..16], 100000, HashAlgorithmName.SHA256, 32);
+            byte[] hash = DeriveHash(password, stored[..16]);
             return CryptographicOperations.FixedTimeEquals(hash, stored[16..]);
+        }
+        /// <summary>
+        /// 由密码和盐算出 32 字节的 PBKDF2 散列，存入和校验共用
+        /// </summary>
+        private static byte[] DeriveHash(string password, byte[] salt)
+        {
+            return Rfc2898DeriveBytes.Pbkdf2(password, salt, 100000, HashAlgorithmName.SHA256, 32);
         }
         
     }
