@@ -75,9 +75,7 @@ namespace MyHotel.BLL
         /// <returns></returns>
         public static IList<Room> GetAllRoomByTypeID(int typeID)
         {
-            IList<Room> roomList = new List<Room>();
-            roomList= RoomService.GetAllRoomByTypeID(typeID);
-            return roomList;
+            return RoomService.GetAllRoomByTypeID(typeID);
         }
     }
 }
